@@ -1,0 +1,44 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+
+namespace ClassHelper
+{
+    public class ProcessHelper
+    {
+        /// <summary>
+        /// Name excludes ".exe", e.g. "notepad". Returns how many matching processes remain, 0 when
+        /// all are gone, or -1 on an outer failure.
+        /// </summary>
+        public static int CloseProcessByName(string name)
+        {
+            try
+            {
+                while (true)
+                {
+                    try
+                    {
+                        Process process = (Process.GetProcessesByName(name)?.FirstOrDefault());
+                        if (process == null)
+                            break;
+                        process.Kill();
+                    }
+                    catch (Exception ex)
+                    {
+                        Debug.WriteLine(ex);
+                        LogHelper.Log(ex);
+                    }
+                }
+                // Kill returns before the process has exited, so this count can include processes
+                // still shutting down.
+                return Process.GetProcessesByName(name).Length;
+            }
+            catch (Exception ex)
+            {
+                Debug.WriteLine(ex);
+                LogHelper.Log(ex);
+            }
+            return -1;
+        }
+    }
+}
