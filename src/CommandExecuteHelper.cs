@@ -34,10 +34,12 @@ namespace ClassHelper
 
                 var process = new Process() { StartInfo = processInfo };
                 process.Start();
-                // ReadToEnd returns only once the process closes the stream, so the timeout limits
-                // just the wait that follows.
-                string error = process.StandardError.ReadToEnd()?.Trim();
+                // Standard error is read in the background while standard output is read, so a
+                // full pipe never blocks the command. ReadToEnd returns only once the process
+                // closes the stream, so the timeout limits just the wait that follows.
+                var errorTask = process.StandardError.ReadToEndAsync();
                 string result = process.StandardOutput.ReadToEnd().Trim();
+                string error = errorTask.Result?.Trim();
                 // Zero or negative waits without a limit.
                 if (waitMilliseconds > 0)
                     process.WaitForExit(waitMilliseconds);

@@ -217,9 +217,9 @@ namespace ClassHelper
                     if (!removeNull)
                         return xml;
                     // Drops nil elements together with their leading whitespace. The pattern
-                    // matches only the p3 prefix, which appears when xsi is not declared on the
-                    // root, i.e. when isEmptyNameSpace is true.
-                    var clear = Regex.Replace(xml, "\\s+<\\w+ p3:nil=\"true\" .+/>", "");
+                    // matches the generated prefix (p2, p3, ...), which appears when xsi is not
+                    // declared on the root, i.e. when isEmptyNameSpace is true.
+                    var clear = Regex.Replace(xml, "\\s+<\\w+ p\\d+:nil=\"true\" .+/>", "");
                     return clear;
                 }
             }

@@ -1,5 +1,6 @@
 using System;
-using ClassHelper;
+using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace ClassHelper.Tests
@@ -9,10 +10,20 @@ namespace ClassHelper.Tests
         [Fact]
         public void Execute_RunsCommandThroughCmd()
         {
-            var result = new CommandExecuteHelper().Execute("echo one && echo two", out Exception exception, 0);
+            ICommandExecuteHelper helper = new CommandExecuteHelper();
+            var result = helper.Execute("echo one && echo two", out Exception exception, 0);
 
             Assert.Equal("one\ntwo", result);
             Assert.Null(exception);
+        }
+
+        [Fact]
+        public async Task Execute_ReturnsOutputLargerThanPipe()
+        {
+            var task = Task.Run(() => new CommandExecuteHelper().Execute("yes x | head -n 100000", out Exception exception, 0));
+
+            Assert.Same(task, await Task.WhenAny(task, Task.Delay(20000)));
+            Assert.Equal(string.Join("\n", Enumerable.Repeat("x", 100000)), task.Result);
         }
     }
 }
