@@ -35,7 +35,7 @@ namespace Example
 
             "Example started".Log();
 
-            var output = new CommandExecuteHelper().Execute("echo hello", out Exception exception, 0);
+            var output = new CommandExecuteHelper().Execute("echo hello", out _, 0);
             Console.WriteLine($"Command: {output}");
 
             Console.WriteLine($"Entry version: {ApplicationHelper.GetEntryVersion()}");

@@ -20,7 +20,7 @@ namespace ClassHelper.Tests
         [Fact]
         public async Task Execute_ReturnsOutputLargerThanPipe()
         {
-            var task = Task.Run(() => new CommandExecuteHelper().Execute("yes x | head -n 100000", out Exception exception, 0));
+            var task = Task.Run(() => new CommandExecuteHelper().Execute("yes x | head -n 100000", out _, 0));
 
             Assert.Same(task, await Task.WhenAny(task, Task.Delay(20000)));
             Assert.Equal(string.Join("\n", Enumerable.Repeat("x", 100000)), await task);
