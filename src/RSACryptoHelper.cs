@@ -4,8 +4,8 @@ using System.Security.Cryptography;
 using System.Text;
 
 /// <summary>
-/// Keeps one key container: Encrypt and Decrypt import the given XML key into it first, so the last
-/// key imported is what GetPublicKey and GetPrivateKey return.
+/// Keeps one key container: the constructor, Encrypt and Decrypt import the given XML key into it, so
+/// the last key imported is what GetPublicKey and GetPrivateKey return.
 /// </summary>
 public class RSACryptoHelper
 {
@@ -14,6 +14,9 @@ public class RSACryptoHelper
     public RSACryptoHelper(string publicKey)
     {
         this.rsa = new RSACryptoServiceProvider();
+        // Without a key the container keeps the fresh key pair it was created with.
+        if (!string.IsNullOrEmpty(publicKey))
+            rsa.FromXmlString(publicKey);
     }
 
     public string GetPublicKey()

@@ -20,6 +20,7 @@ namespace ClassHelper.Tests
             Assert.Contains("<D>", privateKey);
             Assert.Equal(128, Convert.FromBase64String(cipher).Length);
             Assert.Equal("Xin chào", new RSACryptoHelper(null).Decrypt(cipher, privateKey));
+            Assert.Equal(publicKey, new RSACryptoHelper(publicKey).GetPublicKey());
         }
 
         [Fact]
