@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 
@@ -14,17 +15,22 @@ namespace ClassHelper
         {
             try
             {
+                // A process that Kill fails on is skipped from then on, so the loop ends.
+                var skippedIds = new HashSet<int>();
                 while (true)
                 {
+                    Process process = null;
                     try
                     {
-                        Process process = (Process.GetProcessesByName(name)?.FirstOrDefault());
+                        process = (Process.GetProcessesByName(name)?.FirstOrDefault(p => !skippedIds.Contains(p.Id)));
                         if (process == null)
                             break;
                         process.Kill();
                     }
                     catch (Exception ex)
                     {
+                        if (process != null)
+                            skippedIds.Add(process.Id);
                         Debug.WriteLine(ex);
                         LogHelper.Log(ex);
                     }
