@@ -32,25 +32,27 @@ namespace ClassHelper
                     RedirectStandardError = true,
                 };
 
-                var process = new Process() { StartInfo = processInfo };
-                process.Start();
-                // Standard error is read in the background while standard output is read, so a
-                // full pipe never blocks the command. ReadToEnd returns only once the process
-                // closes the stream, so the timeout limits just the wait that follows.
-                var errorTask = process.StandardError.ReadToEndAsync();
-                string result = process.StandardOutput.ReadToEnd().Trim();
-                string error = errorTask.Result?.Trim();
-                // Zero or negative waits without a limit.
-                if (waitMilliseconds > 0)
-                    process.WaitForExit(waitMilliseconds);
-                else
-                    process.WaitForExit();
+                using (var process = new Process() { StartInfo = processInfo })
+                {
+                    process.Start();
+                    // Standard error is read in the background while standard output is read, so a
+                    // full pipe never blocks the command. ReadToEnd returns only once the process
+                    // closes the stream, so the timeout limits just the wait that follows.
+                    var errorTask = process.StandardError.ReadToEndAsync();
+                    string result = process.StandardOutput.ReadToEnd().Trim();
+                    string error = errorTask.Result?.Trim();
+                    // Zero or negative waits without a limit.
+                    if (waitMilliseconds > 0)
+                        process.WaitForExit(waitMilliseconds);
+                    else
+                        process.WaitForExit();
 
-                // Any text on standard error becomes the out exception, with the command inside an
-                // ArgumentException; the output is still returned.
-                if (!string.IsNullOrWhiteSpace(error))
-                    exception = new Exception(error, new ArgumentException(command));
-                return result;
+                    // Any text on standard error becomes the out exception, with the command inside an
+                    // ArgumentException; the output is still returned.
+                    if (!string.IsNullOrWhiteSpace(error))
+                        exception = new Exception(error, new ArgumentException(command));
+                    return result;
+                }
             }
             catch (Exception ex)
             {
