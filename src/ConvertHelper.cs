@@ -40,7 +40,7 @@ namespace ClassHelper
 
             // ToDictionary throws on duplicate names, e.g. a property redeclared with new in a
             // derived type.
-            var propDest = obj.GetType().GetProperties().ToDictionary(q => q.Name);
+            var propSourceByName = obj.GetType().GetProperties().ToDictionary(q => q.Name);
             var prop = instance.GetType().GetProperties();
             foreach (var p in prop)
             {
@@ -50,12 +50,12 @@ namespace ClassHelper
                 }
                 if (p.CanWrite)
                 {
-                    if (propDest.TryGetValue(p.Name, out var propSource))
+                    if (propSourceByName.TryGetValue(p.Name, out var propSource))
                     {
                         // Nullable wrappers are removed first, so int and int? count as the same
                         // type.
-                        var typeSource = GetTypeNotNullable(p.PropertyType);
-                        var typeDestination = GetTypeNotNullable(propSource.PropertyType);
+                        var typeDestination = GetTypeNotNullable(p.PropertyType);
+                        var typeSource = GetTypeNotNullable(propSource.PropertyType);
                         object value = null;
                         // Only identical underlying types or an enum on either side are copied;
                         // any other mismatch, e.g. int and long, is skipped.
@@ -144,9 +144,9 @@ namespace ClassHelper
             if (string.IsNullOrWhiteSpace(value))
                 return null;
             // Parsed with the current culture; "1:30" gives 1 hour 30 minutes.
-            if (TimeSpan.TryParse(value, out TimeSpan dtValue))
+            if (TimeSpan.TryParse(value, out TimeSpan tsValue))
             {
-                return dtValue;
+                return tsValue;
             }
             return null;
         }
