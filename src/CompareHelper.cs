@@ -20,7 +20,7 @@ namespace ClassHelper
 
         public static bool IsBetween<T>(this T value, T? from, T? to) where T : struct
         {
-            return Nullable.Compare<T>(from, new T?(value)) <= 0 && Nullable.Compare<T>(new T?(value), to) <= 0;
+            return Nullable.Compare<T>(from, value) <= 0 && Nullable.Compare<T>(value, to) <= 0;
         }
 
         public static T NotGreaterThan<T>(this T value, T maxValue) where T : IComparable

@@ -157,11 +157,9 @@ namespace ClassHelper
         /// </summary>
         public static T CastTo<T>(this object value, T defaultValue = default)
         {
-            var val = defaultValue;
             var obj = value.CastTo(typeof(T));
-            if (obj is T r) val = r;
-            else return defaultValue;
-            return val;
+            if (obj is T r) return r;
+            return defaultValue;
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace ClassHelper
                     Process process = null;
                     try
                     {
-                        process = (Process.GetProcessesByName(name)?.FirstOrDefault(p => !skippedIds.Contains(p.Id)));
+                        process = Process.GetProcessesByName(name)?.FirstOrDefault(p => !skippedIds.Contains(p.Id));
                         if (process == null)
                             break;
                         process.Kill();
